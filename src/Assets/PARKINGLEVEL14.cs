@@ -243,7 +243,7 @@ public bool timershow;
     {
         if (x.gameObject.tag == "OBSTACLE")
         {
-
+            AudioListener.volume = 0;
             rewind_btn = true;
 
         }
@@ -439,7 +439,7 @@ public bool timershow;
             Time.timeScale = 0;
             park2=false;
 
-            if (PlayerPrefs.GetInt("LEVEL") < Application.loadedLevel)
+            if (PlayerPrefs.GetInt("LEVEL") < Application.loadedLevel - 1)
             {
                 PlayerPrefs.SetInt("LEVEL", PlayerPrefs.GetInt("LEVEL") + 1);
                 PlayerPrefs.Save();

@@ -19,6 +19,7 @@ public class Parking : MonoBehaviour {
     // Use this for initialization
     void Start () {
         GAME_CLEAR = false;
+        park = false;
         timershow = true;
         AudioListener.volume = 1;
         if (PlayerPrefs.GetInt("Controls") == 1)
@@ -135,7 +136,7 @@ public class Parking : MonoBehaviour {
                     PlayerPrefs.SetInt("Intestritial", 1);
                     inters = false;
                 }
-                if (PlayerPrefs.GetInt("LEVEL") < Application.loadedLevel)
+                if (PlayerPrefs.GetInt("LEVEL") < Application.loadedLevel - 1)
                 {
                     PlayerPrefs.SetInt("LEVEL", (PlayerPrefs.GetInt("LEVEL") + 1));
                     PlayerPrefs.Save();
