@@ -60,26 +60,28 @@ public class JobTests
     [Fact]
     public void ParkingInAllFourTriggersClearsTheLevelOnce()
     {
-        string[] screens = Play(["load 2", .. parkInPlace, "exit RB", .. parkInPlace, "click park", "click RESTART", .. parkInPlace, "click park", "click MENU", "load 1"]);
+        string[] screens = Play(["load 2", .. parkInPlace, "exit RB", "enter RB", "click park", "click RESTART", .. parkInPlace, "click park", "click MENU", "load 1"]);
         Assert.DoesNotContain("[button park]", screens[4]);
         Assert.Contains("[button park]", screens[5]);
         Assert.DoesNotContain("[button park]", screens[6]);
-        Assert.Contains("drawn: " + cleared + "\n", screens[11]);
-        Assert.Contains("timeScale 0", screens[11]);
-        Assert.Contains("LEVEL=1\n", screens[11]);
-        Assert.Contains("LEVEL=1\n", screens[17]);
-        Assert.Contains("[button level1] [button level2] [button locked]", screens[19]);
+        Assert.Contains("[button park]", screens[7]);
+        Assert.Contains("drawn: " + cleared + "\n", screens[8]);
+        Assert.Contains("timeScale 0", screens[8]);
+        Assert.Contains("LEVEL=1\n", screens[8]);
+        Assert.Contains("LEVEL=1\n", screens[14]);
+        Assert.Contains("[button level1] [button level2] [button locked]", screens[16]);
     }
 
     [Fact]
     public void CrashOffersRewindAndLosesTheLevelWithoutIt()
     {
-        string[] screens = Play("load 2", "hit OBSTACLE", "click rewind", "wait 6", "hit OBSTACLE", "wait 6");
+        string[] screens = Play("load 2", "hit OBSTACLE", "wait 1", "click rewind", "wait 4.5", "hit OBSTACLE", "wait 6");
         Assert.Contains("[button rewind]", screens[2]);
         Assert.Contains("volume 0", screens[2]);
-        Assert.DoesNotContain("[button rewind]", screens[3]);
-        Assert.Contains("drawn: [button pause] [label 0:53.", screens[4]);
-        Assert.Contains("drawn: " + gameOver + "\n", screens[6]);
+        Assert.DoesNotContain("[button rewind]", screens[4]);
+        Assert.Contains("drawn: [button pause] [label 0:54.", screens[5]);
+        Assert.Contains("[button rewind]", screens[6]);
+        Assert.Contains("drawn: " + gameOver + "\n", screens[7]);
     }
 
     [Fact]
@@ -137,17 +139,18 @@ public class JobTests
     [Fact]
     public void LevelFourteenPausesCrashesAndEndsAsTheOtherLevels()
     {
-        string[] screens = Play("pref Controls 3", "load 15", "click pause", "click RESUME", "hit OBSTACLE", "click rewind", "wait 6", "hit OBSTACLE", "wait 6", "click RESTART", "wait 61", "click MENU");
+        string[] screens = Play("pref Controls 3", "load 15", "click pause", "click RESUME", "hit OBSTACLE", "wait 1", "click rewind", "wait 4.5", "hit OBSTACLE", "wait 6", "click RESTART", "wait 61", "click MENU");
         Assert.Contains("drawn: " + paused + "\nactive: menu, rewind manager, car\ntimeScale 0, volume 0", screens[3]);
         Assert.Contains("UI.arrows False", screens[3]);
         Assert.Contains("drawn: [button pause] [label 0:59.92]\nactive: pause button, menu, controls canvas, rewind manager, car\ntimeScale 1, volume 1", screens[4]);
         Assert.Contains("UI.arrows True", screens[4]);
         Assert.Contains("[button rewind]", screens[5]);
         Assert.Contains("volume 0", screens[5]);
-        Assert.Contains("drawn: [button pause] [label 0:53.", screens[7]);
-        Assert.Contains("drawn: " + gameOver + "\n", screens[9]);
-        Assert.Contains("scene 15 (level 14)\ndrawn: [button pause]", screens[10]);
-        Assert.Contains("drawn: " + gameOver + "\n", screens[11]);
-        Assert.StartsWith("scene 0:", screens[12]);
+        Assert.Contains("drawn: [button pause] [label 0:54.", screens[8]);
+        Assert.Contains("[button rewind]", screens[9]);
+        Assert.Contains("drawn: " + gameOver + "\n", screens[10]);
+        Assert.Contains("scene 15 (level 14)\ndrawn: [button pause]", screens[11]);
+        Assert.Contains("drawn: " + gameOver + "\n", screens[12]);
+        Assert.StartsWith("scene 0:", screens[13]);
     }
 }

@@ -5,6 +5,8 @@ public class PARKINGLEVEL14 : MonoBehaviour
 {
 
 private bool inters = true;
+
+private bool countdown;
  
 public static bool GAMEOVER_FLAG=false;
 
@@ -337,7 +339,11 @@ public bool timershow;
         if (rewind_btn == true)
         {
 
-            StartCoroutine(delay());
+            if (countdown == false)
+            {
+                countdown = true;
+                StartCoroutine(delay());
+            }
 
             if (RewindManager.RewindStarted == false)
             {
@@ -453,6 +459,7 @@ public bool timershow;
     {
 
         yield return new WaitForSeconds(5f);
+        countdown = false;
 
 
         if (rewind == true)

@@ -16,6 +16,7 @@ public class Parking : MonoBehaviour {
     public RCCCarControllerV2 k;
     public static bool rewind_btn;
     bool inters = true;
+    bool countdown;
     // Use this for initialization
     void Start () {
         GAME_CLEAR = false;
@@ -97,7 +98,7 @@ public class Parking : MonoBehaviour {
         { RF = false; }
         if (x.gameObject.tag == "RB")
         { RB = false; }
-        if (!LF && !RF && !LB && !RB)
+        if (!LF || !RF || !LB || !RB)
         {
             park = false;
         }
@@ -108,7 +109,8 @@ public class Parking : MonoBehaviour {
 
         if (rewind_btn )
         {
-            StartCoroutine(delay());
+            if (!countdown)
+            { countdown = true; StartCoroutine(delay()); }
             if (!RewindManager.RewindStarted)
             {
                 if (GUI.Button(new Rect(Screen.width * 0.39f, Screen.height * 0.30f, Screen.width * 0.19f, Screen.height * 0.1f), string.Empty, PARKBTN.customStyles[5]))
@@ -141,16 +143,17 @@ public class Parking : MonoBehaviour {
                     PlayerPrefs.SetInt("LEVEL", (PlayerPrefs.GetInt("LEVEL") + 1));
                     PlayerPrefs.Save();
                 }
+                LF = false;
+                LB = false;
+                RF = false;
+                RB = false;
             }
-            LF = false;
-            LB = false;
-            RF = false;
-            RB = false;
         }
     }
     IEnumerator delay()
     {
         yield return new WaitForSeconds(5);
+        countdown = false;
         if (rewind)
         {
             GAMEOVER_FLAG = false;
