@@ -157,17 +157,17 @@ public bool timershow;
 
   }
 
-    void OnTriggerEnter(Collider x)
+    void OnTriggerEnter(Collider other)
     {
 
-        if (x.gameObject.tag == "LF")
+        if (other.gameObject.tag == "LF")
         {
 
             LF = true;
 
         }
 
-        if (x.gameObject.tag == "LB")
+        if (other.gameObject.tag == "LB")
         {
 
 
@@ -175,28 +175,28 @@ public bool timershow;
 
         }
 
-        if (x.gameObject.tag == "RF")
+        if (other.gameObject.tag == "RF")
         {
 
             RF = true;
 
         }
 
-        if (x.gameObject.tag == "RB")
+        if (other.gameObject.tag == "RB")
         {
 
             RB = true;
 
         }
 
-        if (x.gameObject.tag == "LF1")
+        if (other.gameObject.tag == "LF1")
         {
 
             LF1 = true;
 
         }
 
-        if (x.gameObject.tag == "LB1")
+        if (other.gameObject.tag == "LB1")
         {
 
 
@@ -204,14 +204,14 @@ public bool timershow;
 
         }
 
-        if (x.gameObject.tag == "RF1")
+        if (other.gameObject.tag == "RF1")
         {
 
             RF1 = true;
 
         }
 
-        if (x.gameObject.tag == "RB1")
+        if (other.gameObject.tag == "RB1")
         {
 
             RB1 = true;
@@ -241,9 +241,9 @@ public bool timershow;
     }
 
 
-    void OnCollisionEnter(Collision x)
+    void OnCollisionEnter(Collision collision)
     {
-        if (x.gameObject.tag == "OBSTACLE")
+        if (collision.gameObject.tag == "OBSTACLE")
         {
             AudioListener.volume = 0;
             rewind_btn = true;
@@ -251,18 +251,18 @@ public bool timershow;
         }
     }
 
-        void OnTriggerExit(Collider x)
+        void OnTriggerExit(Collider other)
     {
 
 
-        if (x.gameObject.tag == "LF")
+        if (other.gameObject.tag == "LF")
     {
 
         LF = false; 
     
     }
 
-        if (x.gameObject.tag == "LB")
+        if (other.gameObject.tag == "LB")
     {
 
 
@@ -270,28 +270,28 @@ public bool timershow;
     
     }
 
-        if (x.gameObject.tag == "RF")
+        if (other.gameObject.tag == "RF")
     {
 
         RF = false; 
     
     }
 
-        if (x.gameObject.tag == "RB")
+        if (other.gameObject.tag == "RB")
     {
 
         RB = false; 
     
     }
 
-        if (x.gameObject.tag == "LF1")
+        if (other.gameObject.tag == "LF1")
         {
 
             LF1 = false;
 
         }
 
-        if (x.gameObject.tag == "LB1")
+        if (other.gameObject.tag == "LB1")
         {
 
 
@@ -299,14 +299,14 @@ public bool timershow;
 
         }
 
-        if (x.gameObject.tag == "RF1")
+        if (other.gameObject.tag == "RF1")
         {
 
             RF1 = false;
 
         }
 
-        if (x.gameObject.tag == "RB1")
+        if (other.gameObject.tag == "RB1")
         {
 
             RB1 = false;

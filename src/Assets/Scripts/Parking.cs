@@ -65,38 +65,38 @@ public class Parking : MonoBehaviour {
         }
     }
    
-    void OnTriggerEnter(Collider x)
+    void OnTriggerEnter(Collider other)
     {
-        if (x.gameObject.tag == "LF")
+        if (other.gameObject.tag == "LF")
         { LF = true; }
-        if (x.gameObject.tag == "LB")
+        if (other.gameObject.tag == "LB")
         { LB = true; }
-        if (x.gameObject.tag == "RF")
+        if (other.gameObject.tag == "RF")
         { RF = true; }
-        if (x.gameObject.tag == "RB")
+        if (other.gameObject.tag == "RB")
         { RB = true; }
         if (LF && RF && LB && RB)
         {
             park = true;
         }
     }
-    void OnCollisionEnter(Collision x)
+    void OnCollisionEnter(Collision collision)
     {
-        if (x.gameObject.tag == "OBSTACLE")
+        if (collision.gameObject.tag == "OBSTACLE")
         {
             AudioListener.volume = 0;
             rewind_btn = true;
         }
     }
-    void OnTriggerExit(Collider x)
+    void OnTriggerExit(Collider other)
     {
-        if (x.gameObject.tag == "LF")
+        if (other.gameObject.tag == "LF")
         { LF = false; }
-        if (x.gameObject.tag == "LB")
+        if (other.gameObject.tag == "LB")
         { LB = false; }
-        if (x.gameObject.tag == "RF")
+        if (other.gameObject.tag == "RF")
         { RF = false; }
-        if (x.gameObject.tag == "RB")
+        if (other.gameObject.tag == "RB")
         { RB = false; }
         if (!LF || !RF || !LB || !RB)
         {
