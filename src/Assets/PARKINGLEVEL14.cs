@@ -383,7 +383,7 @@ public bool timershow;
             {
 
                 text = true;
-                PLACE.gameObject.SetActive(true);
+                PLACE.SetActive(true);
                 park1 = false;
             }
 

@@ -79,9 +79,9 @@ public class PAUSE : MonoBehaviour
 
             Parking.rewind_btn = false;
 
-            TEXTURE.gameObject.SetActive(true);
+            TEXTURE.SetActive(true);
 
-            canvas.gameObject.SetActive(false);
+            canvas.SetActive(false);
 
 
 
@@ -123,9 +123,9 @@ public class PAUSE : MonoBehaviour
            Parking.rewind_btn = false;
            GAMEOVER_FLAG = true;
 
-           TEXTURE.gameObject.SetActive(true);
+           TEXTURE.SetActive(true);
 
-           canvas.gameObject.SetActive(false);
+           canvas.SetActive(false);
 
 
 
@@ -164,9 +164,9 @@ public class PAUSE : MonoBehaviour
            adv = true;
 
 
-           TEXTURE.gameObject.SetActive(true);
+           TEXTURE.SetActive(true);
 
-           canvas.gameObject.SetActive(false);
+           canvas.SetActive(false);
 
 
 

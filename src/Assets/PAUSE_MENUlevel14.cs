@@ -26,12 +26,12 @@ public class TEXTURElvl14 : MonoBehaviour
     {
         PARKINGLEVEL14.GAMEOVER_FLAG = false;
         PARKINGLEVEL14.GAME_CLEAR = false;
-        PAUSE1.gameObject.SetActive(false);
+        PAUSE1.SetActive(false);
         MENU_FLAG = false;
         NEXT_FLAG = false;
         RESTART_FLAG = false;
         Time.timeScale = 1;
-        canvas.gameObject.SetActive(false);
+        canvas.SetActive(false);
         cont.steeringWheelControl = false;
         Parking.rewind_btn = false;
     }
@@ -42,13 +42,13 @@ public class TEXTURElvl14 : MonoBehaviour
 
         if (NEXT_FLAG)
         {
-            canvas.gameObject.SetActive(true);
+            canvas.SetActive(true);
             NEXT_FLAG = false;
             PARKINGLEVEL14.GAME_CLEAR = false;
             PARKINGLEVEL14.GAMEOVER_FLAG = false;
             Application.LoadLevel(Application.loadedLevel + 1);
             Time.timeScale = 1;
-            PAUSE1.gameObject.SetActive(true);
+            PAUSE1.SetActive(true);
             PARKINGLEVEL14.rewind_btn = false;
             if (PlayerPrefs.GetInt("Controls") == 1)
             {
@@ -78,13 +78,13 @@ public class TEXTURElvl14 : MonoBehaviour
         }
         if (RESTART_FLAG)
         {
-            canvas.gameObject.SetActive(true);
+            canvas.SetActive(true);
             PARKINGLEVEL14.rewind_btn = false;
             Time.timeScale = 1;
             Application.LoadLevel(Application.loadedLevel);
             PARKINGLEVEL14.GAME_CLEAR = false;
             PARKINGLEVEL14.GAMEOVER_FLAG = false;
-            PAUSE1.gameObject.SetActive(false);
+            PAUSE1.SetActive(false);
             RESTART_FLAG = false;
             dev.timer.timershow = false;
         }
@@ -97,7 +97,7 @@ public class TEXTURElvl14 : MonoBehaviour
         {
             PARKINGLEVEL14.rewind_btn = false;
             adv = true;
-            canvas.gameObject.SetActive(false);
+            canvas.SetActive(false);
             if (PlayerPrefs.GetInt("Controls") == 1)
             {
                 UI.Tilt = false;
@@ -113,7 +113,7 @@ public class TEXTURElvl14 : MonoBehaviour
             }
             Time.timeScale = 0;
             GUI.DrawTexture(new Rect(Screen.width * 0, Screen.height * 0.1f, Screen.width * 1, Screen.height * 0.15f), PAUSE_BANNER);
-            PAUSE1.gameObject.SetActive(false);
+            PAUSE1.SetActive(false);
             if (GUI.Button(new Rect(Screen.width * 0.39f, Screen.height * 0.35f, Screen.width * 0.19f, Screen.height * 0.1f), RESUME, pauseMENUStyle.customStyles[0]))
             {
 
@@ -133,15 +133,15 @@ public class TEXTURElvl14 : MonoBehaviour
                 {
                     UI.arrows = true;
                 }
-                canvas.gameObject.SetActive(true);
+                canvas.SetActive(true);
                 dev.PAUSE_FLAG = false;
                 dev.timer.timershow = true;
-                PAUSE1.gameObject.SetActive(true);
+                PAUSE1.SetActive(true);
                 AudioListener.volume = 1;
             }
             if (GUI.Button(new Rect(Screen.width * 0.39f, Screen.height * 0.5f, Screen.width * 0.19f, Screen.height * 0.1f), RESTART, pauseMENUStyle.customStyles[1]))
             {
-                canvas.gameObject.SetActive(true);
+                canvas.SetActive(true);
                 PARKINGLEVEL14.rewind_btn = false;
                 if (PlayerPrefs.GetInt("Controls") == 1)
                 {
@@ -158,7 +158,7 @@ public class TEXTURElvl14 : MonoBehaviour
                 }
                 Application.LoadLevel(Application.loadedLevel);
                 Time.timeScale = 1;
-                PAUSE1.gameObject.SetActive(true);
+                PAUSE1.SetActive(true);
                 AudioListener.volume = 1;
                 dev.timer.timershow = true;
             }
@@ -171,15 +171,15 @@ public class TEXTURElvl14 : MonoBehaviour
         if (dev.GAMEOVER_FLAG)
         {
             PARKINGLEVEL14.rewind_btn = false;
-            canvas.gameObject.SetActive(false);
+            canvas.SetActive(false);
             cont.steeringWheelControl = false;
-            PAUSE1.gameObject.SetActive(false);
+            PAUSE1.SetActive(false);
             Time.timeScale = 0;
             GUI.DrawTexture(new Rect(Screen.width * 0, Screen.height * 0.15f, Screen.width * 1, Screen.height * 0.15f), GAMEOVER_BANNER);
             if (GUI.Button(new Rect(Screen.width * 0.39f, Screen.height * 0.5f, Screen.width * 0.19f, Screen.height * 0.1f), RESTART, pauseStyle.customStyles[0]))
             {
                 RESTART_FLAG = true;
-                PAUSE1.gameObject.SetActive(true);
+                PAUSE1.SetActive(true);
                 Time.timeScale = 1;
             }
 
@@ -195,14 +195,14 @@ public class TEXTURElvl14 : MonoBehaviour
         if (dev.GAME_CLEAR)
         {
             PARKINGLEVEL14.rewind_btn = false;
-            canvas.gameObject.SetActive(false);
+            canvas.SetActive(false);
             cont.steeringWheelControl = false;
-            PAUSE1.gameObject.SetActive(false);
+            PAUSE1.SetActive(false);
             GUI.DrawTexture(new Rect(Screen.width * 0, Screen.height * 0.15f, Screen.width * 1, Screen.height * 0.15f), CLEAR_BANNER);
             if (GUI.Button(new Rect(Screen.width * 0.39f, Screen.height * 0.35f, Screen.width * 0.19f, Screen.height * 0.1f), NEXT, pauseStyle.customStyles[2]))
             {
                 NEXT_FLAG = true;
-                PAUSE1.gameObject.SetActive(false);
+                PAUSE1.SetActive(false);
                 if (PlayerPrefs.GetInt("Controls") == 1)
                 {
                     UI.Tilt = true;
@@ -221,7 +221,7 @@ public class TEXTURElvl14 : MonoBehaviour
             if (GUI.Button(new Rect(Screen.width * 0.39f, Screen.height * 0.5f, Screen.width * 0.19f, Screen.height * 0.1f), RESTART, pauseStyle.customStyles[0]))
             {
                 RESTART_FLAG = true;
-                PAUSE1.gameObject.SetActive(false);
+                PAUSE1.SetActive(false);
             }
 
             if (GUI.Button(new Rect(Screen.width * 0.39f, Screen.height * 0.65f, Screen.width * 0.19f, Screen.height * 0.1f), MENU, pauseStyle.customStyles[1]))

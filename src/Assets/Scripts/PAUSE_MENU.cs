@@ -28,12 +28,12 @@ public class TEXTURE : MonoBehaviour
     {
         Parking.GAMEOVER_FLAG = false;
         Parking.GAME_CLEAR = false;
-        PAUSE1.gameObject.SetActive(false);
+        PAUSE1.SetActive(false);
         MENU_FLAG = false;
         NEXT_FLAG = false;
         RESTART_FLAG = false;
         Time.timeScale = 1;
-        canvas.gameObject.SetActive(false);
+        canvas.SetActive(false);
         cont.steeringWheelControl = false;
         timer.timershow = false;
         Parking.rewind_btn = false;
@@ -45,7 +45,7 @@ public class TEXTURE : MonoBehaviour
 
         if (NEXT_FLAG)
         {
-            canvas.gameObject.SetActive(true);
+            canvas.SetActive(true);
             Parking.rewind_btn = false;
             if (PlayerPrefs.GetInt("Controls") == 1)
             {
@@ -77,18 +77,18 @@ public class TEXTURE : MonoBehaviour
             Parking.GAMEOVER_FLAG = false;
             Application.LoadLevel(Application.loadedLevel + 1);
             Time.timeScale = 1;
-            PAUSE1.gameObject.SetActive(true);
+            PAUSE1.SetActive(true);
         }
         if (RESTART_FLAG)
         {
-            canvas.gameObject.SetActive(true);
+            canvas.SetActive(true);
             timer.timershow = true;
             Parking.rewind_btn = false;
             Time.timeScale = 1;
             Application.LoadLevel(Application.loadedLevel);
             Parking.GAME_CLEAR = false;
             Parking.GAMEOVER_FLAG = false;
-            PAUSE1.gameObject.SetActive(false);
+            PAUSE1.SetActive(false);
             RESTART_FLAG = false;
         }
     }
@@ -99,16 +99,16 @@ public class TEXTURE : MonoBehaviour
         {
             adv = true;
             Time.timeScale = 0;
-            canvas.gameObject.SetActive(false);
+            canvas.SetActive(false);
             timer.timershow = false;
             Parking.rewind_btn = false;
            GUI.DrawTexture(new Rect(Screen.width * 0, Screen.height * 0.1f, Screen.width * 1, Screen.height * 0.15f), PAUSE_BANNER);
-            PAUSE1.gameObject.SetActive(false);
+            PAUSE1.SetActive(false);
             if (GUI.Button(new Rect(Screen.width * 0.39f, Screen.height * 0.35f, Screen.width * 0.19f, Screen.height * 0.1f), RESUME, pauseMENUStyle.customStyles[0]))
             {
 
                 Time.timeScale = 1;
-                canvas.gameObject.SetActive(true);
+                canvas.SetActive(true);
                 adv = true;
                 if (PlayerPrefs.GetInt("Controls") == 1)
                 {
@@ -125,12 +125,12 @@ public class TEXTURE : MonoBehaviour
                 }
                 timer.timershow = true;
                 dev.PAUSE_FLAG = false;
-                PAUSE1.gameObject.SetActive(true);
+                PAUSE1.SetActive(true);
                 AudioListener.volume = 1;
             }
             if (GUI.Button(new Rect(Screen.width * 0.39f, Screen.height * 0.5f, Screen.width * 0.19f, Screen.height * 0.1f),RESTART, pauseMENUStyle.customStyles[1]))
             {
-                canvas.gameObject.SetActive(true);
+                canvas.SetActive(true);
                 if (PlayerPrefs.GetInt("Controls") == 1)
                 {
                     UI.Tilt = true;
@@ -147,7 +147,7 @@ public class TEXTURE : MonoBehaviour
                 timer.timershow = true;
                 Application.LoadLevel(Application.loadedLevel);
                 Time.timeScale = 1;
-                PAUSE1.gameObject.SetActive(true);
+                PAUSE1.SetActive(true);
                 AudioListener.volume = 1;
             }
             if (GUI.Button(new Rect(Screen.width * 0.39f, Screen.height * 0.65f, Screen.width * 0.19f, Screen.height * 0.1f), MENU, pauseMENUStyle.customStyles[2]))
@@ -157,15 +157,15 @@ public class TEXTURE : MonoBehaviour
         }
         if (dev.GAMEOVER_FLAG )
         {
-            canvas.gameObject.SetActive(false);
+            canvas.SetActive(false);
             Parking.rewind_btn = false;
-            PAUSE1.gameObject.SetActive(false);
+            PAUSE1.SetActive(false);
             Time.timeScale = 0;
             GUI.DrawTexture(new Rect(Screen.width * 0, Screen.height * 0.15f, Screen.width * 1, Screen.height * 0.15f), GAMEOVER_BANNER);
             if (GUI.Button(new Rect(Screen.width * 0.39f, Screen.height * 0.5f, Screen.width * 0.19f, Screen.height * 0.1f), RESTART, pauseStyle.customStyles[0]))
             {
                 RESTART_FLAG = true;
-                PAUSE1.gameObject.SetActive(true);
+                PAUSE1.SetActive(true);
                 Time.timeScale = 1;
                 AudioListener.volume = 1;
             }
@@ -181,16 +181,16 @@ public class TEXTURE : MonoBehaviour
         }
         if (dev.GAME_CLEAR )
         {
-            canvas.gameObject.SetActive(false);
+            canvas.SetActive(false);
             timer.timershow = false;
             Time.timeScale = 0;
             Parking.rewind_btn = false;
             Parking.park = false;
-            PAUSE1.gameObject.SetActive(false);
+            PAUSE1.SetActive(false);
             if (GUI.Button(new Rect(Screen.width * 0.39f, Screen.height * 0.35f, Screen.width * 0.19f, Screen.height * 0.1f), NEXT,pauseStyle.customStyles[2]))
             {
                 NEXT_FLAG = true;
-                PAUSE1.gameObject.SetActive(false);
+                PAUSE1.SetActive(false);
                 if (PlayerPrefs.GetInt("Controls") == 1)
                 {
                     UI.Tilt = true;
@@ -220,12 +220,12 @@ public class TEXTURE : MonoBehaviour
                 Time.timeScale = 1;
                 AudioListener.volume = 1;
             }
-            PAUSE1.gameObject.SetActive(false);
+            PAUSE1.SetActive(false);
             GUI.DrawTexture(new Rect(Screen.width * 0, Screen.height * 0.15f, Screen.width * 1, Screen.height * 0.15f), CLEAR_BANNER);
             if (GUI.Button(new Rect(Screen.width * 0.39f, Screen.height * 0.5f, Screen.width * 0.19f, Screen.height * 0.1f), RESTART, pauseStyle.customStyles[0]))
             {
                 RESTART_FLAG = true;
-                PAUSE1.gameObject.SetActive(false);
+                PAUSE1.SetActive(false);
                 AudioListener.volume = 1;
             }
 

@@ -59,8 +59,8 @@ public class PAUSElvl14 : MonoBehaviour
                 UI.arrows = false;
             }
             PAUSE_FLAG = true;
-            TEXTURE.gameObject.SetActive(true);
-            canvas.gameObject.SetActive(false);
+            TEXTURE.SetActive(true);
+            canvas.SetActive(false);
             timer.timershow = false;
             AudioListener.volume = 0;
         }
@@ -68,8 +68,8 @@ public class PAUSElvl14 : MonoBehaviour
         {
             PARKINGLEVEL14.rewind_btn = false;
             GAMEOVER_FLAG = true;
-            TEXTURE.gameObject.SetActive(true);
-            canvas.gameObject.SetActive(false);
+            TEXTURE.SetActive(true);
+            canvas.SetActive(false);
             adv = true;
             if (PlayerPrefs.GetInt("Controls") == 1)
             {
@@ -91,8 +91,8 @@ public class PAUSElvl14 : MonoBehaviour
         {
             PARKINGLEVEL14.rewind_btn = false;
             GAME_CLEAR = true;
-            TEXTURE.gameObject.SetActive(true);
-            canvas.gameObject.SetActive(false);
+            TEXTURE.SetActive(true);
+            canvas.SetActive(false);
             adv = true;
             if (PlayerPrefs.GetInt("Controls") == 1)
             {
